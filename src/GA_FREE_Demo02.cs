@@ -59,7 +59,7 @@ public class GA_FREE_Demo02 : MonoBehaviour
 	public GameObject levelimage1;
 	public GameObject racemodeimage1;
 	public GameObject trackimage1;
-	public carselection carselection;
+	public truck_selection carselection;
 	public GameObject totalcoins;
 	public GameObject totalcash;
 	public GameObject totaldistance;
@@ -120,7 +120,7 @@ public class GA_FREE_Demo02 : MonoBehaviour
 	}
 	void Start()
 	{
-		music.volume = PlayerPrefs.GetFloat("musicvolume");
+		music.volume = PlayerPrefs.GetFloat("CurVol");
 		m_RightBar.PlayInAnims(GUIAnimSystemFREE.eGUIMove.SelfAndChildren);
         m_BottomBar.PlayInAnims(GUIAnimSystemFREE.eGUIMove.SelfAndChildren);
 		m_TopBar.PlayInAnims(GUIAnimSystemFREE.eGUIMove.SelfAndChildren);
@@ -724,7 +724,7 @@ public class GA_FREE_Demo02 : MonoBehaviour
 	}
 	public void OnButton_UpperEdge9()
 	{
-		// Does not show the background, although OnDialogButton9 hides it.
+		background.SetActive(true);
 		m_Dialog9.PlayInAnims(GUIAnimSystemFREE.eGUIMove.SelfAndChildren);
 	}
 	public void OnButton_UpperEdge10()

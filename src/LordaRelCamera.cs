@@ -23,6 +23,15 @@ public partial class LordarelCamera : MonoBehaviour
     private float yDeg = 0f;
     private float currentDistance = 0f;
     private float desiredDistance = 0f;
+    private Vector3 position;
+    private Quaternion rotation;
+    private Quaternion currentRotation;
+    private Quaternion desiredRotation;
+    private Vector3 FirstPosition;
+    private Vector3 SecondPosition;
+    private Vector3 delta;
+    private Vector3 lastOffset;
+    private Vector3 targetOffset;
     #endregion
     void Start()
     {

@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class Purchaser : MonoBehaviour, IStoreListener
 {
     public GA_FREE_Demo02 main;
-    public carselection car;
+    public truck_selection car;
 
     private static IStoreController m_StoreController;
     // The Unity Purchasing system.

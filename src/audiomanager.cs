@@ -7,8 +7,7 @@ public class audiomanager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// A never-saved "musicvolume" reads as 0, so the music starts silent.
-		music.volume= PlayerPrefs.GetFloat("musicvolume");
+		music.volume= PlayerPrefs.GetFloat("CurVol");
 	}
 	
 

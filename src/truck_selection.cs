@@ -264,8 +264,19 @@ public class truck_selection : MonoBehaviour
         PlayerPrefs.SetInt("truckSelected", 5);
     }
 
-    public void btnBack()
+    public void back()
     {
+        trucks[i].SetActive(false);
+        truckinfo[i].SetActive(false);
+        i = PlayerPrefs.GetInt("truckSelected", 1) - 1;
+        trucks[i].SetActive(true);
+        truckinfo[i].SetActive(true);
+    }
+
+    public void UI_text()
+    {
+        ScoreText.text = PlayerPrefs.GetInt("totalScore").ToString();
+        CashText.text = PlayerPrefs.GetInt("totalCash").ToString();
     }
 
     public void Car_1()

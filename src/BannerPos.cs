@@ -1,0 +1,5 @@
+public enum BannerPos
+{
+    Top,
+    Bottom
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+
+public class EndParking_2 : MonoBehaviour {
+
+    public static bool Check2 = false;
+
+    public EndParking_2()
+    {
+
+    }
+   void OnTriggerEnter(Collider other){
+        if (other.gameObject.tag == "Car") {
+            Check2 = true;
+        }
+    }
+    void OnTriggerExit(Collider other){
+        if (other.gameObject.tag == "Car") {
+            Check2 = false;
+        }
+    }
+}

@@ -101,7 +101,6 @@ public class Host
     {
         string name = Arg(0);
         Type[] componentTypes = args.Skip(1).Select(FindType).ToArray();
-        if (componentTypes.Length == 0) Arg(1);
         foreach (Type t in componentTypes)
             if (!typeof(Component).IsAssignableFrom(t)) throw new HostError("not a component: " + t.Name);
         GameObject go = new GameObject(name);

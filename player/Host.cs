@@ -168,8 +168,7 @@ public class Host
             {
                 position = new Vector2(Float(4 * i), Float(4 * i + 1)),
                 deltaPosition = new Vector2(Float(4 * i + 2), Float(4 * i + 3)),
-                phase = TouchPhase.Moved,
-                fingerId = i
+                phase = TouchPhase.Moved
             };
         }
         EngineHost.Touches(touches);

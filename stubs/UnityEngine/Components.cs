@@ -41,10 +41,7 @@ namespace UnityEngine
         public Vector3 velocity { get; set; }
     }
 
-    public class Collider : Component
-    {
-        public bool isTrigger { get; set; }
-    }
+    public class Collider : Component { }
 
     public class BoxCollider : Collider
     {
@@ -78,13 +75,11 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         public AnimationClip clip { get; set; }
-        public bool isPlaying { get; private set; }
 
         public bool Play(string animation)
         {
-            isPlaying = enabled;
-            if (isPlaying) EngineHost.Print("[animation] " + name + " plays " + animation);
-            return isPlaying;
+            if (enabled) EngineHost.Print("[animation] " + name + " plays " + animation);
+            return enabled;
         }
     }
 

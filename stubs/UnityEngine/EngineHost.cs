@@ -193,7 +193,7 @@ namespace UnityEngine
             }
         }
 
-        public static void LogException(Exception e)
+        static void LogException(Exception e)
         {
             Print(e.GetType().Name + ": " + e.Message);
         }

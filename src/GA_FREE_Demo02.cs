@@ -120,7 +120,7 @@ public class GA_FREE_Demo02 : MonoBehaviour
 	}
 	void Start()
 	{
-		music.volume = PlayerPrefs.GetFloat("CurVol");
+		music.volume = PlayerPrefs.GetFloat("CurVol", 1f);
 		m_RightBar.PlayInAnims(GUIAnimSystemFREE.eGUIMove.SelfAndChildren);
         m_BottomBar.PlayInAnims(GUIAnimSystemFREE.eGUIMove.SelfAndChildren);
 		m_TopBar.PlayInAnims(GUIAnimSystemFREE.eGUIMove.SelfAndChildren);

@@ -168,6 +168,7 @@ public partial class LordarelCamera : MonoBehaviour
         #endregion
         // The camera keeps orbiting at 10 degrees per second around the target's vertical axis.
         transform.RotateAround(target.position, Vector3.up, 10 * Time.deltaTime);
+        rotation = transform.rotation;
     }
 
     /// <summary>

@@ -207,6 +207,7 @@ public class MainMenu : MonoBehaviour {
         source.Play();
         play_panal.SetActive(true);
         ExitPanel.SetActive(false);
+        exitcount = 0;
 	}
 	
 	public void Shop()

@@ -7,7 +7,7 @@ public class audiomanager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		music.volume= PlayerPrefs.GetFloat("CurVol");
+		music.volume= PlayerPrefs.GetFloat("CurVol", 1f);
 	}
 	
 

@@ -342,6 +342,8 @@ public class LevelTests : GameTest
         Assert.True(c2.position.x > 0);
         Assert.True(Vector3.Angle(c2.forward, -c2.position) < 0.1f);
         Assert.Equal(-Vector3.right, Obj("c5").transform.forward);
+        Assert.Equal(5f, c4.position.magnitude, 3);
+        Assert.True(c4.position.x < -0.1f && Vector3.Angle(c4.forward, -c4.position) < 0.1f);
 
         Run(@"press 1
               frames 1
@@ -349,7 +351,7 @@ public class LevelTests : GameTest
               frames 1
               release 1
               frames 1");
-        Assert.InRange(c4.position.x, -0.35f, -0.25f);
+        Assert.InRange(Vector3.Dot(c4.position, c4.right), -0.35f, -0.25f);
         Run(@"touch 40 0 40 0 60 0 -40 0
               frames 30");
         Assert.True(Vector3.Distance(c4.position, Vector3.zero) > 5.15f);

@@ -99,6 +99,9 @@ public class MenuTests : GameTest
         Run("click menu.MainMenu.OnNo");
         Assert.False(Active("menu.ExitPanel"));
         Assert.True(Active("menu.play_panal"));
+        Run(@"key Escape
+              frames 1");
+        Assert.True(Active("menu.ExitPanel"));
         Run("click menu.MainMenu.OnYes");
         Assert.Contains("quit", Output);
     }
@@ -157,12 +160,18 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void MusicTakesSavedVolume()
+    public void MusicTakesSavedVolumeElseOne()
     {
-        PlayerPrefs.SetFloat("CurVol", 0.4f);
         Run(@"add am audiomanager
               add ga GA_FREE_Demo02
               add pop Animator Button
+              set ga.GA_FREE_Demo02.adpop pop
+              frames 1");
+        Assert.Equal(1f, Get<AudioSource>("am.music").volume);
+        Assert.Equal(1f, Get<AudioSource>("ga.music").volume);
+        PlayerPrefs.SetFloat("CurVol", 0.4f);
+        Run(@"add am audiomanager
+              add ga GA_FREE_Demo02
               set ga.GA_FREE_Demo02.adpop pop
               frames 1");
         Assert.Equal(0.4f, Get<AudioSource>("am.music").volume);

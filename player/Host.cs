@@ -29,13 +29,8 @@ public class Host
     public Host()
     {
         foreach (Assembly assembly in Assemblies)
-        {
-            Type[] all;
-            try { all = assembly.GetTypes(); }
-            catch (ReflectionTypeLoadException e) { all = e.Types.Where(t => t != null).ToArray(); }
-            foreach (Type t in all)
+            foreach (Type t in assembly.GetTypes())
                 if (!t.Name.Contains("<") && !types.ContainsKey(t.Name)) types[t.Name] = t;
-        }
     }
 
     // Runs each line of text as a command, stopping when the game quits.
@@ -197,7 +192,8 @@ public class Host
             EngineHost.Print("  " + c.GetType().Name + Members(c.GetType(), c));
     }
 
-    // " enabled=... member=value ..." for an object's (or, with no target, a type's static) public members.
+    // " enabled=... member=value ..." for an object's public members, or a type's public statics
+    // (only fields for the game's own types, whose static getters may create objects).
     static string Members(Type type, object target)
     {
         StringBuilder text = new StringBuilder();
@@ -207,6 +203,7 @@ public class Host
             if (!EngineBases.Contains(f.DeclaringType)) text.Append(" " + f.Name + "=" + Format(f.GetValue(target)));
         foreach (PropertyInfo p in type.GetProperties(flags))
         {
+            if (target == null && type.Assembly != StubAssembly) break;
             if (EngineBases.Contains(p.DeclaringType) || !p.CanRead || p.GetIndexParameters().Length > 0) continue;
             try { text.Append(" " + p.Name + "=" + Format(p.GetValue(target))); }
             catch (Exception) { }
@@ -231,7 +228,7 @@ public class Host
 
     static string Number(double d) { return Math.Abs(d) < 0.00005 ? "0" : d.ToString("0.####", Inv); }
 
-    // VALUE as a member of type t: number, bool, enum, x,y,z, text, object name, or comma-separated names.
+    // VALUE as a member of type t: number, bool, enum, x,y,z, r,g,b,a, text, object name, or comma-separated names.
     object Convert(string value, Type t)
     {
         if (t == typeof(string)) return value;
@@ -268,9 +265,10 @@ public class Host
         {
             if (t == typeof(bool)) return bool.Parse(value);
             if (t.IsEnum) return Enum.Parse(t, value, true);
-            if (t == typeof(Vector3) || t == typeof(Vector2))
+            if (t == typeof(Vector3) || t == typeof(Vector2) || t == typeof(Color))
             {
                 float[] f = value.Split(',').Select(s => float.Parse(s.Trim(), Inv)).ToArray();
+                if (t == typeof(Color)) return new Color(f[0], f[1], f[2], f[3]);
                 if (t == typeof(Vector2)) return new Vector2(f[0], f[1]);
                 return new Vector3(f[0], f[1], f.Length > 2 ? f[2] : 0f);
             }

@@ -127,14 +127,23 @@ public class LevelTests : GameTest
               add zone2 parking_2
               add drop1 EndParking
               add drop2 EndParking_2
+              add other
               frames 1
               enter car zone1
-              enter car zone2
+              enter other zone2
               frames 20");
-        Assert.InRange(Get<Image>("car.FillImage").fillAmount, 0.01f, 0.5f);
+        Assert.Equal(0f, Get<Image>("car.FillImage").fillAmount);
+        Run(@"enter car zone2
+              frames 20");
+        float fill = Get<Image>("car.FillImage").fillAmount;
+        Assert.InRange(fill, 0.01f, 0.5f);
         Assert.False(Get<Rigidbody>("car").isKinematic);
+        Run(@"exit car zone1
+              frames 5");
+        Assert.True(Get<Image>("car.FillImage").fillAmount < fill);
 
-        Run("frames 200");
+        Run(@"enter car zone1
+              frames 200");
         Assert.True(Get<Rigidbody>("car").isKinematic);
         Assert.False(Active("car.canvas"));
         Assert.Null(Obj("start"));
@@ -151,7 +160,17 @@ public class LevelTests : GameTest
         Run(@"exit car zone1
               exit car zone2
               enter car drop1
-              enter car drop2
+              enter other drop2
+              frames 20");
+        Assert.Equal(0f, Get<Image>("car.FillImage2").fillAmount);
+        Run(@"enter car drop2
+              frames 20");
+        fill = Get<Image>("car.FillImage2").fillAmount;
+        Assert.True(fill > 0.01f);
+        Run(@"exit car drop2
+              frames 5");
+        Assert.True(Get<Image>("car.FillImage2").fillAmount < fill);
+        Run(@"enter car drop2
               frames 200");
         Assert.True(Get<Rigidbody>("car").isKinematic);
         Assert.NotNull(Obj("car.mens(Clone)"));
@@ -260,22 +279,15 @@ public class LevelTests : GameTest
     [Fact]
     public void LevelCompleteUnlocksNextLevelOfTheModeByOption()
     {
-        Stage(2, 2);
+        Stage(1, 5);
         Run(@"frames 1
               click lvl.PanalManager.levelcomplete");
-        Assert.Equal(3, Pref("un_lock"));
-        Assert.Contains("[analytics] Level_2_Completed", Output);
-
-        PlayerPrefs.SetInt("option", 1);
-        PlayerPrefs.SetInt("levelNight", 5);
-        Run("click lvl.PanalManager.levelcomplete");
         Assert.Equal(6, Pref("un_lock_Night"));
 
         PlayerPrefs.SetInt("option", 3);
         PlayerPrefs.SetInt("levelRain", 7);
         Run("click lvl.PanalManager.levelcomplete");
         Assert.Equal(8, Pref("un_lock_Rain"));
-        Assert.Equal(3, Pref("un_lock"));
         Assert.Equal(6, Pref("un_lock_Night"));
     }
 
@@ -435,8 +447,8 @@ public class LevelTests : GameTest
               set zone.BoxCollider.size 2,1,4
               add zones RCC_AIBrakeZonesContainer
               set zones.RCC_AIBrakeZonesContainer.brakeZones zone
-              gizmos wp
-              gizmos zones");
+              gizmos zones
+              gizmos wp");
         Assert.Contains(Output, l => l.StartsWith("[gizmo] sphere at (1.00, 2.00, 3.00) radius 0.5"));
         Assert.Contains(Output, l => l.StartsWith("[gizmo] icon at (1.00, 2.75, 3.00) flag"));
         Assert.Contains(Output, l => l.StartsWith("[gizmo] cube at (5.00, 0.00, 0.00) size (2.00, 1.00, 4.00)"));

@@ -9,7 +9,9 @@ public class LoadingTests : GameTest
     {
         Run(@"add splash SplashLoadingBar
               set splash.SplashLoadingBar.loadingTime 1
-              frames 10");
+              frames 10
+              click splash.SplashLoadingBar.read_more");
+        Assert.Contains("open URL https://studio.example/privacypolicy", Output);
         Assert.True(Active("splash.pravacy_policy"));
         Assert.Equal(0f, Get<Slider>("splash.loadingBar").value);
 

@@ -121,11 +121,13 @@ public class MenuTests : GameTest
         Assert.True(Active("menu.SoundOff"));
         Assert.False(Active("menu.SoundOn"));
 
-        Run("click menu.MainMenu.OnSoundOff");
+        Run(@"click menu.MainMenu.OnSoundOff
+              click menu.MainMenu.Shop");
         Assert.Equal(0f, AudioListener.volume);
         Assert.Equal(0, Pref("SoundValue"));
         Assert.True(Active("menu.SoundOn"));
         Assert.False(Active("menu.SoundOff"));
+        Assert.Equal("[audio] menu plays no clip at volume 0", Output.Last());
     }
 
     [Fact]

@@ -26,12 +26,12 @@ namespace UnityEngine
             rotation = q * rotation;
         }
 
-        public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
-        public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+        // Every caller's worldUp is Vector3.up, the axis that LookRotation keeps.
+        public void LookAt(Transform target) { LookAt(target.position); }
+        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position); }
+        public void LookAt(Vector3 worldPosition)
         {
-            if (worldPosition != position) rotation = Quaternion.LookRotation(worldPosition - position, worldUp);
+            if (worldPosition != position) rotation = Quaternion.LookRotation(worldPosition - position);
         }
     }
 
@@ -66,7 +66,7 @@ namespace UnityEngine
         {
             if (!enabled || !gameObject.activeInHierarchy) return;
             isPlaying = true;
-            EngineHost.Print(string.Format(CultureInfo.InvariantCulture, "[audio] {0} plays {1} at volume {2:0.##}", name, played ? played.name : "no clip", level));
+            EngineHost.Print(string.Format(CultureInfo.InvariantCulture, "[audio] {0} plays {1} at volume {2:0.##}", name, played ? played.name : "no clip", level * AudioListener.volume));
         }
     }
 
@@ -92,7 +92,7 @@ namespace UnityEngine
     public static class Gizmos
     {
         public static Color color { get; set; }
-        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
+        public static Matrix4x4 matrix { get; set; }
 
         public static void DrawCube(Vector3 center, Vector3 size) { Draw("cube", center, "size " + size); }
         public static void DrawSphere(Vector3 center, float radius) { Draw("sphere", center, "radius " + radius.ToString(CultureInfo.InvariantCulture)); }

@@ -56,7 +56,15 @@ namespace UnityEngine
         public static void Touches(params Touch[] touches) { Input.touches = touches; }
         public static void TriggerEnter(GameObject a, GameObject b) { contacts.Add((a, b, true)); }
         public static void TriggerExit(GameObject a, GameObject b) { contacts.Add((a, b, false)); }
-        public static void DrawGizmos(GameObject go) { foreach (var c in go.GetComponents<MonoBehaviour>()) Call(c, "OnDrawGizmos"); }
+        public static void DrawGizmos(GameObject go)
+        {
+            foreach (var c in go.GetComponents<MonoBehaviour>())
+            {
+                Gizmos.matrix = Matrix4x4.identity;
+                Gizmos.color = new Color(1f, 1f, 1f);
+                Call(c, "OnDrawGizmos");
+            }
+        }
 
         public static void Frame(float seconds)
         {

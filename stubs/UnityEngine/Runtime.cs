@@ -60,7 +60,6 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static int loadedLevel { get; private set; }
-        public static string loadedLevelName { get { return scenes[loadedLevel]; } }
 
         internal static void Reset()
         {

@@ -161,7 +161,7 @@ namespace UnityEngine
 
         public Vector3 MultiplyPoint(Vector3 p)
         {
-            float[] a = m ?? identity.m;
+            float[] a = m;
             return new Vector3(a[0] * p.x + a[1] * p.y + a[2] * p.z + a[3], a[4] * p.x + a[5] * p.y + a[6] * p.z + a[7], a[8] * p.x + a[9] * p.y + a[10] * p.z + a[11]);
         }
     }

@@ -387,186 +387,186 @@ public class AdsManager : MonoBehaviour {
             }
             if (PlayerPrefs.GetInt("level") == 1)
             {
-                PlayerPrefs.SetInt("un_lock", 2);
+                PlayerPrefs.SetInt("un_lock", Mathf.Max(PlayerPrefs.GetInt("un_lock"), 2));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("level") == 2)
             {
-                PlayerPrefs.SetInt("un_lock", 3);
+                PlayerPrefs.SetInt("un_lock", Mathf.Max(PlayerPrefs.GetInt("un_lock"), 3));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("level") == 3)
             {
-                PlayerPrefs.SetInt("un_lock", 4);
+                PlayerPrefs.SetInt("un_lock", Mathf.Max(PlayerPrefs.GetInt("un_lock"), 4));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("level") == 4)
             {
-                PlayerPrefs.SetInt("un_lock", 5);
+                PlayerPrefs.SetInt("un_lock", Mathf.Max(PlayerPrefs.GetInt("un_lock"), 5));
                 Application.LoadLevel("Main menu");
 
             }
 
             if (PlayerPrefs.GetInt("level") == 5)
             {
-                PlayerPrefs.SetInt("un_lock", 6);
+                PlayerPrefs.SetInt("un_lock", Mathf.Max(PlayerPrefs.GetInt("un_lock"), 6));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("level") == 6)
             {
-                PlayerPrefs.SetInt("un_lock", 7);
+                PlayerPrefs.SetInt("un_lock", Mathf.Max(PlayerPrefs.GetInt("un_lock"), 7));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("level") == 7)
             {
-                PlayerPrefs.SetInt("un_lock", 8);
+                PlayerPrefs.SetInt("un_lock", Mathf.Max(PlayerPrefs.GetInt("un_lock"), 8));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("level") == 8)
             {
-                PlayerPrefs.SetInt("un_lock", 9);
+                PlayerPrefs.SetInt("un_lock", Mathf.Max(PlayerPrefs.GetInt("un_lock"), 9));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("level") == 9)
             {
-                PlayerPrefs.SetInt("un_lock", 10);
+                PlayerPrefs.SetInt("un_lock", Mathf.Max(PlayerPrefs.GetInt("un_lock"), 10));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("level") == 10)
             {
-                PlayerPrefs.SetInt("un_lock", 11);
+                PlayerPrefs.SetInt("un_lock", Mathf.Max(PlayerPrefs.GetInt("un_lock"), 11));
                 Application.LoadLevel("Main menu");
 
             }
 
             if (PlayerPrefs.GetInt("levelNight") == 1)
             {
-                PlayerPrefs.SetInt("un_lock_Night", 2);
+                PlayerPrefs.SetInt("un_lock_Night", Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"), 2));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelNight") == 2)
             {
-                PlayerPrefs.SetInt("un_lock_Night", 3);
+                PlayerPrefs.SetInt("un_lock_Night", Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"), 3));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelNight") == 3)
             {
-                PlayerPrefs.SetInt("un_lock_Night", 4);
+                PlayerPrefs.SetInt("un_lock_Night", Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"), 4));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelNight") == 4)
             {
-                PlayerPrefs.SetInt("un_lock_Night", 5);
+                PlayerPrefs.SetInt("un_lock_Night", Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"), 5));
                 Application.LoadLevel("Main menu");
 
             }
 
             if (PlayerPrefs.GetInt("levelNight") == 5)
             {
-                PlayerPrefs.SetInt("un_lock_Night", 6);
+                PlayerPrefs.SetInt("un_lock_Night", Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"), 6));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelNight") == 6)
             {
-                PlayerPrefs.SetInt("un_lock_Night", 7);
+                PlayerPrefs.SetInt("un_lock_Night", Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"), 7));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelNight") == 7)
             {
-                PlayerPrefs.SetInt("un_lock_Night", 8);
+                PlayerPrefs.SetInt("un_lock_Night", Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"), 8));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelNight") == 8)
             {
-                PlayerPrefs.SetInt("un_lock_Night", 9);
+                PlayerPrefs.SetInt("un_lock_Night", Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"), 9));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelNight") == 9)
             {
-                PlayerPrefs.SetInt("un_lock_Night", 10);
+                PlayerPrefs.SetInt("un_lock_Night", Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"), 10));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelNight") == 10)
             {
-                PlayerPrefs.SetInt("un_lock_Night", 11);
+                PlayerPrefs.SetInt("un_lock_Night", Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"), 11));
                 Application.LoadLevel("Main menu");
 
             }
 
             if (PlayerPrefs.GetInt("levelRain") == 1)
             {
-                PlayerPrefs.SetInt("un_lock_Rain", 2);
+                PlayerPrefs.SetInt("un_lock_Rain", Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"), 2));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelRain") == 2)
             {
-                PlayerPrefs.SetInt("un_lock_Rain", 3);
+                PlayerPrefs.SetInt("un_lock_Rain", Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"), 3));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelRain") == 3)
             {
-                PlayerPrefs.SetInt("un_lock_Rain", 4);
+                PlayerPrefs.SetInt("un_lock_Rain", Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"), 4));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelRain") == 4)
             {
-                PlayerPrefs.SetInt("un_lock_Rain", 5);
+                PlayerPrefs.SetInt("un_lock_Rain", Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"), 5));
                 Application.LoadLevel("Main menu");
 
             }
 
             if (PlayerPrefs.GetInt("levelRain") == 5)
             {
-                PlayerPrefs.SetInt("un_lock_Rain", 6);
+                PlayerPrefs.SetInt("un_lock_Rain", Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"), 6));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelRain") == 6)
             {
-                PlayerPrefs.SetInt("un_lock_Rain", 7);
+                PlayerPrefs.SetInt("un_lock_Rain", Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"), 7));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelRain") == 7)
             {
-                PlayerPrefs.SetInt("un_lock_Rain", 8);
+                PlayerPrefs.SetInt("un_lock_Rain", Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"), 8));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelRain") == 8)
             {
-                PlayerPrefs.SetInt("un_lock_Rain", 9);
+                PlayerPrefs.SetInt("un_lock_Rain", Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"), 9));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelRain") == 9)
             {
-                PlayerPrefs.SetInt("un_lock_Rain", 10);
+                PlayerPrefs.SetInt("un_lock_Rain", Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"), 10));
                 Application.LoadLevel("Main menu");
 
             }
             if (PlayerPrefs.GetInt("levelRain") == 10)
             {
-                PlayerPrefs.SetInt("un_lock_Rain", 11);
+                PlayerPrefs.SetInt("un_lock_Rain", Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"), 11));
                 Application.LoadLevel("Main menu");
 
             }

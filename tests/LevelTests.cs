@@ -286,8 +286,9 @@ public class LevelTests : GameTest
 
         PlayerPrefs.SetInt("option", 3);
         PlayerPrefs.SetInt("levelRain", 7);
+        PlayerPrefs.SetInt("un_lock_Rain", 9);
         Run("click lvl.PanalManager.levelcomplete");
-        Assert.Equal(8, Pref("un_lock_Rain"));
+        Assert.Equal(9, Pref("un_lock_Rain"));
         Assert.Equal(6, Pref("un_lock_Night"));
     }
 

@@ -127,9 +127,10 @@ public class ShopTests : GameTest
 
         PlayerPrefs.SetInt("levelRain", 0);
         PlayerPrefs.SetInt("level", 5);
+        PlayerPrefs.SetInt("un_lock", 8);
         Run("add menu GA_FREE_Demo02\nactive menu false\nclick menu.GA_FREE_Demo02.Watchvideo\nframes 1");
         Assert.Equal(50, Pref("totalCash"));
-        Assert.Equal(6, Pref("un_lock"));
+        Assert.Equal(8, Pref("un_lock"));
         Assert.Equal(2, Output.Count(l => l == "load scene Main menu"));
     }
 

@@ -15,7 +15,6 @@ public class SplashLoadingBar : MonoBehaviour
 
     void Start()
     {
-        PlayerPrefs.DeleteAll();
         if (!PlayerPrefs.HasKey("privacy"))
         {
             PlayerPrefs.SetInt("privacy", 0);

@@ -22,6 +22,10 @@ public class LoadingTests : GameTest
         Assert.Equal("50%", Get<Text>("splash.percent").text);
         Run("frames 30");
         Assert.Contains("load scene MainMenu", Output);
+
+        Run("add splash2 SplashLoadingBar\nset splash2.SplashLoadingBar.loadingTime 1\nframes 1");
+        Assert.False(Active("splash2.pravacy_policy"));
+        Assert.Equal(1, Pref("privacy"));
     }
 
     [Fact]

@@ -124,7 +124,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Load(); prefs[key] = value; }
         public static void SetFloat(string key, float value) { Load(); prefs[key] = value; }
         public static bool HasKey(string key) { Load(); return prefs.ContainsKey(key); }
-        public static void DeleteAll() { Load(); prefs.Clear(); }
 
         public static void Save()
         {

@@ -105,7 +105,6 @@ public class MainMenu : MonoBehaviour {
 				NightPanal.SetActive(true);
 			} else if (garage1.activeSelf) {
 				garage1.SetActive(false);
-				NightPanal.SetActive(true);
 				DayPanal.SetActive(true);
 
 			} else if (garage2.activeSelf) {

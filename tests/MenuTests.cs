@@ -80,6 +80,14 @@ public class MenuTests : GameTest
         Assert.False(Active("menu.NightPanal"));
         Assert.True(Active("menu.LevelPanal") && Active("menu.garage"));
         Assert.False(Active("menu.ExitPanel"));
+
+        Run(@"active menu.LevelPanal false
+              active menu.garage false
+              active menu.garage1 true
+              key Escape
+              frames 1");
+        Assert.True(Active("menu.DayPanal"));
+        Assert.False(Active("menu.NightPanal") || Active("menu.garage1"));
     }
 
     [Fact]

@@ -86,7 +86,7 @@ public class truck_selection : MonoBehaviour
                 break;
 
             case 5:
-                priz.text = "Price:35000";
+                priz.text = "Price:50000";
                 break;
 
         }

@@ -511,7 +511,7 @@ public void scorAdd(){
 
         if (PlayerPrefs.GetInt ("option") == 1) {
             RenderSettings.skybox = otherskybox [0];
-            RenderSettings.ambientLight = new Color32((byte)150, (byte)150, (byte)150,(byte) 0);
+            RenderSettings.ambientLight = new Color32(150, 150, 150, 0);
             directionallight.SetActive (false);
             light_on.SetActive (true);
         }else if(PlayerPrefs.GetInt ("option") == 2){

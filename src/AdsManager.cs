@@ -314,10 +314,8 @@ public class AdsManager : MonoBehaviour {
 
     private void InitializeUnityAds()
     {
-        string unityGameId = null;
+        string unityGameId = UnityGameID;
         bool advertisementTestMode = false;
-
-        unityGameId = UnityGameID;
 
         if (string.IsNullOrEmpty(unityGameId))
         {
@@ -344,8 +342,7 @@ public class AdsManager : MonoBehaviour {
     ///SHOW UNITY INTERSTITIAL
     public void ShowUnityAds()
     {
-        ShowAdPlacementContent ad = null;
-        ad = Monetization.GetPlacementContent(placementId) as ShowAdPlacementContent;
+        ShowAdPlacementContent ad = Monetization.GetPlacementContent(placementId) as ShowAdPlacementContent;
         if (ad != null)
         {
             ad.Show();

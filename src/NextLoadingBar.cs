@@ -33,7 +33,6 @@ public class NextLoadingBar : MonoBehaviour {
             if (loadingBar.value > 0.4f && !ads_1)
             {
                 ads_1 = true;
-                int i = Random.Range(0, 3);
                 Debug.Log("Ad");
             }
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity's math types (Vector2, Vector3, Quaternion, Matrix4x4, Mathf, Random, Color),
+// Stand-in for Unity's math types (Vector2, Vector3, Quaternion, Matrix4x4, Mathf, Color),
 // with Unity's conventions: Euler angles in degrees applied z, then x, then y.
 using System;
 using System.Globalization;
@@ -178,12 +178,6 @@ namespace UnityEngine
         public static int Max(int a, int b) { return Math.Max(a, b); }
         public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp(t, 0f, 1f); }
-    }
-
-    public static class Random
-    {
-        static readonly System.Random random = new System.Random();
-        public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
     }
 
     public struct Color

@@ -118,9 +118,9 @@ PlayerPrefs.SetInt ("sound", 1);
         resume = true;
         steering_controls.SetActive (false);
         arrow_controls.SetActive (false);
-       Invoke("xx",0.1f);
+       Invoke("stopTime",0.1f);
 	}
-    void xx(){
+    void stopTime(){
 
         Time.timeScale = 0;
     }
@@ -206,7 +206,7 @@ public void scorAdd(){
 	public void levelFailed()
 	{       PlayerPrefs.SetInt ("sound", 1);
                     
-    Invoke("xx",0.1f);
+    Invoke("stopTime",0.1f);
    
     if (level_1.activeInHierarchy) {
         Analytics.CustomEvent ("Level_1_Failed");
@@ -241,7 +241,7 @@ public void scorAdd(){
 	{
         
 		
-            Invoke("xx",0.1f);
+            Invoke("stopTime",0.1f);
 
         if (!rectads) {
             rectads = true;

@@ -249,15 +249,15 @@ public void scorAdd(){
 
         if (stage == 1) {
             if(PlayerPrefs.GetInt("option") == 2){
-				int tempcar =PlayerPrefs.GetInt("level");
-				PlayerPrefs.SetInt("un_lock",Mathf.Max(PlayerPrefs.GetInt("un_lock"),tempcar+1));
+				int level =PlayerPrefs.GetInt("level");
+				PlayerPrefs.SetInt("un_lock",Mathf.Max(PlayerPrefs.GetInt("un_lock"),level+1));
 			}else if(PlayerPrefs.GetInt("option") == 1){
-				int tempcar =PlayerPrefs.GetInt("levelNight");
-				PlayerPrefs.SetInt("un_lock_Night",Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"),tempcar+1));
-                    print(tempcar);
+				int level =PlayerPrefs.GetInt("levelNight");
+				PlayerPrefs.SetInt("un_lock_Night",Mathf.Max(PlayerPrefs.GetInt("un_lock_Night"),level+1));
+                    print(level);
 			}  else if(PlayerPrefs.GetInt("option") == 3){
-				int tempcar =PlayerPrefs.GetInt("levelRain");
-				PlayerPrefs.SetInt("un_lock_Rain",Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"),tempcar+1));
+				int level =PlayerPrefs.GetInt("levelRain");
+				PlayerPrefs.SetInt("un_lock_Rain",Mathf.Max(PlayerPrefs.GetInt("un_lock_Rain"),level+1));
 			} 
 		
                   

@@ -236,8 +236,7 @@ public class GA_FREE_Demo02 : MonoBehaviour
 	/// </summary>
 	public void HideAllGUIs()
 	{
-		// This local hides the field option inside the method.
-		int option=PlayerPrefs.GetInt("main1");	
+		int mode=PlayerPrefs.GetInt("main1");	
 		if (main == true)
 		{
 			// Cycles 0, 1, 2, 0: from 2 it becomes 3 and wraps to 0. Held in memory only.
@@ -255,8 +254,8 @@ public class GA_FREE_Demo02 : MonoBehaviour
 
 			}
 			else if (save >= 1)
-			{	print(option+ " case");
-				switch (option)
+			{	print(mode+ " case");
+				switch (mode)
 				{
 					case 2:
 						m_StartDialogBox.PlayOutAnims(GUIAnimSystemFREE.eGUIMove.SelfAndChildren);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class LordarelCamera : MonoBehaviour
+public class LordarelCamera : MonoBehaviour
 {
     #region Variables
     public Transform target;
